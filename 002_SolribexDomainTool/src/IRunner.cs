@@ -1,0 +1,10 @@
+using System.CodeDom.Compiler;
+namespace Solribex.DomainTool
+{
+    /// <inheritdoc />
+    [GeneratedCode("AutomaticInterface", "")]
+    public interface IRunner
+    {
+        void Run();
+    }
+}

@@ -1,0 +1,23 @@
+using FxKit;
+using Solribex.DomainTool.Common;
+using Solribex.DomainTool.Operations;
+using Solribex.DomainTool.Steps;
+
+// ReSharper disable once CheckNamespace
+namespace Solribex.DomainTool;
+
+[GenerateAutomaticInterface("")]
+public sealed class Runner(ISelectOperation selectOperation, ILoadToolOperator loadToolOperator) : IRunner
+{
+    public void Run()
+    {
+        // Each stage runs only when the previous one produced a value; the final result is
+        // discarded.
+        selectOperation.Run()
+            .SelectMany(
+                operation => loadToolOperator.Run(operation),
+                (operation, op) => new { operation, op })
+            .SelectMany(c => c.op.Run(),
+                (c, r) => r);
+    }
+}

@@ -1,0 +1,79 @@
+#pragma warning disable 1591
+
+namespace Solribex.DomainTool.Templates.Messages {
+    using System;
+    using Raiqub.Generators.T4CodeWriter;
+    
+    
+    /// <summary>
+    /// Class to produce the template output
+    /// </summary>
+    
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.TextTemplating", "16.0.0.0")]
+    public class CountQuery : Raiqub.Generators.T4CodeWriter.CodeWriterBase, IAggregateTemplate<MessageAggregateInfo> {
+        
+        /// <summary>
+        /// Create the template output
+        /// </summary>
+        public override string TransformText() {
+            this.Write("using System;\r\nusing System.Runtime.Serialization;\r\nusing Solribex.Domain.Application.Mess" +
+                    "aging;\r\nusing Solribex.Maquina.Mensagens.ModuloCapacidade.Dispositivos.Dados;\r\n\r\nnames" +
+                    "pace ");
+            this.Write(this.ToStringHelper.ToStringWithCulture(Model.RootNamespace));
+            this.Write(".");
+            this.Write(this.ToStringHelper.ToStringWithCulture(Model.ModuleName));
+            this.Write(".");
+            this.Write(this.ToStringHelper.ToStringWithCulture(ModelPluralName));
+            this.Write(";\r\n\r\n[Serializable]\r\npublic sealed class Contar");
+            this.Write(this.ToStringHelper.ToStringWithCulture(ModelPluralName));
+            this.Write(" : RequisicaoDispositivo, Query<Result<long, Avisos");
+            this.Write(this.ToStringHelper.ToStringWithCulture(Model.Name));
+            this.Write(">>\r\n{\r\n    public Contar");
+            this.Write(this.ToStringHelper.ToStringWithCulture(ModelPluralName));
+            this.Write("(IdentidadeDispositivo solicitante)\r\n        : base(solicitante)\r\n    {\r\n    }" +
+                    "\r\n\r\n    private Contar");
+            this.Write(this.ToStringHelper.ToStringWithCulture(ModelPluralName));
+            this.Write("()\r\n    {\r\n    }\r\n\r\n    private Contar");
+            this.Write(this.ToStringHelper.ToStringWithCulture(ModelPluralName));
+            this.Write("(SerializationInfo info, StreamingContext context)\r\n        : base(info, co" +
+                    "ntext)\r\n    {\r\n    }\r\n\r\n    protected override void GetObjectData(SerializationInfo info, Str" +
+                    "eamingContext context)\r\n    {\r\n        base.GetObjectData(info, context);\r\n    " +
+                    "}\r\n}\r\n");
+            return this.GenerationEnvironment.ToString();
+        }
+
+        public CountQuery(MessageAggregateInfo model) : 
+                base(new System.Text.StringBuilder(), 4)
+        {
+            Model = model;
+        }
+
+        /// <summary>
+        /// Gets the model this template should use.
+        /// </summary>
+        public MessageAggregateInfo Model { get; }
+        
+        private string ModelPluralName => Solribex.DomainTool.Humanize.VocabularyProvider.Brazilian.Pluralize(Model.Name, inputIsKnownToBeSingular: true);
+        
+        private string ModelParamName => $"{char.ToLower(Model.Name[0])}{Model.Name.AsSpan(1)}";
+        
+        /// <summary>
+        /// Gets the default file name.
+        /// </summary>
+        public override string GetFileName()
+        {
+            return string.Empty;
+        }
+        
+        /// <summary>
+        /// Create a new instance of the template and use it to generate some code
+        /// </summary>
+        public static string CreateAndTransformText(MessageAggregateInfo model)
+        {
+            var template = new CountQuery(model);
+            return template.TransformText();
+        }
+    }
+}
+
+#pragma warning restore 1591
