@@ -1,9 +1,20 @@
+using Raiqub.Generators.EnumUtilities;
+
+using System.ComponentModel.DataAnnotations;
 namespace Solribex.DomainTool.Models;
 
+[EnumGenerator]
 public enum ToolOperation
 {
     /// <summary>
-    /// Starts at 1, so default(ToolOperation) is not a defined operation.
+    /// The quit entry of the operation menu, not an operation.
     /// </summary>
+    None = 0,
+
+    /// <summary>
+    /// Starts at 1, so default(ToolOperation) is not a defined operation. The display name comes
+    /// from the Strings resource under this key.
+    /// </summary>
+    [Display(ResourceType = typeof(Strings), Name = "ToolOperationCreateAggregate")]
     CreateAggregate = 1,
 }
