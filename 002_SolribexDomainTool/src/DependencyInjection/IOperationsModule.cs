@@ -1,0 +1,9 @@
+using Jab;
+using Solribex.DomainTool.Operations;
+
+namespace Solribex.DomainTool.DependencyInjection;
+
+[ServiceProviderModule]
+[Singleton<ILoadToolOperator, LoadToolOperator>]
+[Singleton<ICreateAggregateOperator, CreateAggregateOperator>]
+public interface IOperationsModule;
