@@ -156,6 +156,15 @@ namespace Solribex.DomainTool {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Criado arquivo: {1}.
+        /// </summary>
+        public static string InfoFileCreated {
+            get {
+                return ResourceManager.GetString("InfoFileCreated", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Encontrados {0} agregados.
         /// </summary>
         public static string InfoFoundAggregateCount {
