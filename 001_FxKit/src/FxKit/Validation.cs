@@ -31,8 +31,10 @@ public sealed class Validation<TValid, TInvalid> : IEquatable<Validation<TValid,
 
     public TValid UnwrapOr(TValid fallback) => IsValid ? _valid : fallback;
 
-    public IEnumerable<TInvalid> UnwrapInvalid()
-        => IsValid ? throw new InvalidOperationException("The validation is valid.") : _invalid;
+    /// <summary>
+    /// The invalid entries; none for a valid validation.
+    /// </summary>
+    public IEnumerable<TInvalid> UnwrapInvalid() => _invalid;
 
     public Validation<TNewValid, TInvalid> Map<TNewValid>(Func<TValid, TNewValid> selector)
         => FlatMap(valid => Validation<TNewValid, TInvalid>.Valid(selector(valid)));

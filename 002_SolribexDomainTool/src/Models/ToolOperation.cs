@@ -1,6 +1,6 @@
+using System.ComponentModel.DataAnnotations;
 using Raiqub.Generators.EnumUtilities;
 
-using System.ComponentModel.DataAnnotations;
 namespace Solribex.DomainTool.Models;
 
 [EnumGenerator]
