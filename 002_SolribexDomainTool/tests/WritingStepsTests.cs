@@ -2,6 +2,7 @@ using System.Text.RegularExpressions;
 using Solribex.DomainTool.Humanize;
 using Solribex.DomainTool.Templates.DomainInfra;
 using Solribex.DomainTool.Templates.DomainModel;
+using Solribex.DomainTool.Templates.Messages;
 
 namespace Solribex.DomainTool.Tests;
 
@@ -100,6 +101,18 @@ public class WritingStepsTests
         Assert.Equal(2, Regex.Count(notFound, @"\bpublic\b"));
         Assert.Contains("string.Equals(Nome, other.Nome, StringComparison.Ordinal)", nameExists);
         Assert.Contains("StringComparer.Ordinal.GetHashCode(Nome)", nameExists);
+    }
+
+    [Fact]
+    public void The_identities_equal_only_their_own_type_and_read_back_their_identity_type()
+    {
+        var identity = AggregateIdentity.CreateAndTransformText(Domain);
+        var data = EntityIdentityData.CreateAndTransformText(new("Vendas.Mensagens", "ModuloVendas", "ItemPedido", "long"));
+
+        Assert.All([identity, data],
+            text => Assert.Contains("return obj is IdentidadeItemPedido other && Equals(other);", text));
+        Assert.Contains("Valor = (long)info.GetValue(nameof(Valor), typeof(long))!;", data);
+        Assert.Contains("using System.Globalization;", data);
     }
 
     [Fact]

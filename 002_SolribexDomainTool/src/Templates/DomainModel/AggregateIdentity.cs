@@ -98,7 +98,7 @@ public class AggregateIdentity : Raiqub.Generators.T4CodeWriter.CodeWriterBase, 
                 /// <inheritdoc />
                 public override bool Equals(object? obj)
                 {
-                    return ((IComparable)this).CompareTo(obj) == 0;
+                    return obj is Identidade{{name}} other && Equals(other);
                 }
 
                 /// <inheritdoc />

@@ -33,6 +33,7 @@ public class EntityIdentityData : CodeWriterBase, IAggregateTemplate<MessageAggr
             using PropertyChanged;
             using System;
             using System.ComponentModel.DataAnnotations;
+            using System.Globalization;
             using System.Runtime.Serialization;
             using Solribex.Validation;
 
@@ -62,7 +63,7 @@ public class EntityIdentityData : CodeWriterBase, IAggregateTemplate<MessageAggr
                 protected Identidade{{name}}(SerializationInfo info, StreamingContext context)
                 {
                     Requires.NotNull(info, nameof(info));
-                    Valor = info.GetInt32(nameof(Valor));
+                    Valor = ({{identityType}})info.GetValue(nameof(Valor), typeof({{identityType}}))!;
                 }
 
                 /// <summary>Obtém o valor da identidade.</summary>
@@ -109,7 +110,7 @@ public class EntityIdentityData : CodeWriterBase, IAggregateTemplate<MessageAggr
                 /// <inheritdoc />
                 public override bool Equals(object? obj)
                 {
-                    return ((IComparable)this).CompareTo(obj) == 0;
+                    return obj is Identidade{{name}} other && Equals(other);
                 }
 
                 /// <inheritdoc />
