@@ -8,14 +8,12 @@ public class SelectOperation(IAnsiConsole console) : ISelectOperation
 {
     public Option<ToolOperation> Run()
     {
-        var quitChoise = Strings.QuitChoice;
-
         // ToolOperation.None is appended as the quit entry, shown with the quit label, and mapped
         // to an empty result.
         var operation = console.Prompt(new SelectionPrompt<ToolOperation>()
             .Title("Which operation do you want to execute?")
             .PageSize(10)
-            .UseConverter(v => v is ToolOperation.None ? quitChoise : v.GetDisplayName())
+            .UseConverter(v => v is ToolOperation.None ? Strings.QuitChoice : v.GetDisplayName())
             .AddChoices(ToolOperationFactory.GetValues().Append(ToolOperation.None)));
 
         return operation is ToolOperation.None ? None : Some(operation);
