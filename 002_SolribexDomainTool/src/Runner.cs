@@ -16,8 +16,8 @@ public sealed class Runner(ISelectOperation selectOperation, ILoadToolOperator l
         selectOperation.Run()
             .SelectMany(
                 operation => loadToolOperator.Run(operation),
-                (operation, op) => new { operation, op })
-            .SelectMany(c => c.op.Run(),
+                (operation, toolOperator) => new { operation, toolOperator })
+            .SelectMany(c => c.toolOperator.Run(),
                 (c, r) => r);
     }
 }

@@ -84,14 +84,14 @@ public class FileDiscovery(IFileSystem fileSystem) : IFileDiscovery
     /// </summary>
     public IEnumerable<IDirectoryInfo> FindModules(string projectPath)
     {
-        var f = fileSystem.FileInfo.New(projectPath);
+        var projectFile = fileSystem.FileInfo.New(projectPath);
 
-        if (f.Exists is false)
+        if (projectFile.Exists is false)
         {
             return [];
         }
 
-        var parentDir = f.Directory;
+        var parentDir = projectFile.Directory;
 
         if (parentDir == null)
         {

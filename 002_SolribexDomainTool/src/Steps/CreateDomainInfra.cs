@@ -30,18 +30,18 @@ public class CreateDomainInfra : ICreateDomainInfra
     {
         // A missing project returns Unit, so the pipeline continues with a warning, while an
         // undefined root namespace returns None.
-        var modelsProject = context.Source.ModelInfrastructure;
-        if (modelsProject is null)
+        var infrastructureProject = context.Source.ModelInfrastructure;
+        if (infrastructureProject is null)
         {
             _console.MarkupLine(Strings.WarningSourceModelInfraNotFound);
             return Prelude.Unit();
         }
 
-        if (modelsProject.RootNamespace is not { } rootNamespace)
+        if (infrastructureProject.RootNamespace is not { } rootNamespace)
         {
             _console.MarkupLine(
                 Strings.ErrorUndefinedRootNamespace,
-                modelsProject.ProjectName);
+                infrastructureProject.ProjectName);
             return Prelude.None;
         }
 
@@ -64,7 +64,7 @@ public class CreateDomainInfra : ICreateDomainInfra
         // path must lie below the current directory.
         var currentDir = _fileSystem.Directory.GetCurrentDirectory();
         var aggregateInfrastructureDir = _fileSystem.Path.Combine(
-            _fileSystem.Path.GetDirectoryName(modelsProject.AbsolutePath)!,
+            _fileSystem.Path.GetDirectoryName(infrastructureProject.AbsolutePath)!,
             moduleName,
             $"Agregado{aggregateName}");
         _fileSystem.Directory.CreateDirectory(aggregateInfrastructureDir);
@@ -97,7 +97,7 @@ public class CreateDomainInfra : ICreateDomainInfra
         // Registration files share one Provedores folder per project, so the file name includes
         // both module and aggregate to avoid clashes, e.g. "ServicosVendas.Pedido.cs".
         var providersDir = _fileSystem.Path.Combine(
-            _fileSystem.Path.GetDirectoryName(modelsProject.AbsolutePath)!,
+            _fileSystem.Path.GetDirectoryName(infrastructureProject.AbsolutePath)!,
             "DependencyInversion",
             "Provedores");
         _fileSystem.Directory.CreateDirectory(providersDir);

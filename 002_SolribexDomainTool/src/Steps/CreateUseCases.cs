@@ -85,11 +85,11 @@ public class CreateUseCases : ICreateUseCases
         var aggregateNamePlural = VocabularyProvider.Brazilian.Pluralize(
             aggregateName,
             inputIsKnownToBeSingular: true);
-        var pathDir = _fileSystem.Path.Combine(
+        var useCasesDir = _fileSystem.Path.Combine(
             _fileSystem.Path.GetDirectoryName(useCasesProject.AbsolutePath)!,
             moduleName,
             aggregateNamePlural);
-        _fileSystem.Directory.CreateDirectory(pathDir);
+        _fileSystem.Directory.CreateDirectory(useCasesDir);
 
         var aggregateInfo = new UseCaseAggregateInfo(
             rootNamespace,
@@ -99,7 +99,7 @@ public class CreateUseCases : ICreateUseCases
             modelsRootNamespace);
 
         var adaptersDir = _fileSystem.Path.Combine(
-            pathDir,
+            useCasesDir,
             "Adaptadores");
         _fileSystem.Directory.CreateDirectory(adaptersDir);
 

@@ -22,15 +22,15 @@ public class SelectContext(IAnsiConsole console) : ISelectContext
             {
                 // The prompt shows each context by its Name, but returns the ContextProjects
                 // object itself.
-                var selectedProject = console.Prompt(
+                var selectedContext = console.Prompt(
                     new SelectionPrompt<ContextProjects>()
                         .Title(Strings.PromptContextName)
                         .PageSize(10)
                         .UseConverter(c => c.Name)
                         .AddChoices(contextProjects));
 
-                console.MarkupLine(Strings.InfoContextManuallySelected, selectedProject.Name);
-                return selectedProject;
+                console.MarkupLine(Strings.InfoContextManuallySelected, selectedContext.Name);
+                return selectedContext;
             }
         }
     }

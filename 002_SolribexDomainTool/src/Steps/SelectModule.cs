@@ -10,24 +10,24 @@ public class SelectModule(IAnsiConsole console) : ISelectModule
         string selectedModule;
         // The new-module choice is compared against the selection below, so a module that really
         // has this name would be treated as a request for a new one.
-        var newModuleName = Strings.NewModuleChoice;
+        var newModuleChoice = Strings.NewModuleChoice;
 
         switch (modules.Count)
         {
             // With no existing modules, the selection list is skipped and the user goes straight
             // to naming a new module.
             case 0:
-                selectedModule = newModuleName;
+                selectedModule = newModuleChoice;
                 break;
             default:
                 selectedModule = console.Prompt(new SelectionPrompt<string>()
                     .Title(Strings.PromptModuleName)
                     .PageSize(10)
-                    .AddChoices(modules.Prepend(newModuleName)));
+                    .AddChoices(modules.Prepend(newModuleChoice)));
                 break;
         }
 
-        if (selectedModule == newModuleName)
+        if (selectedModule == newModuleChoice)
         {
             selectedModule = console.Prompt(new TextPrompt<string>(Strings.PromptNewModuleName));
             // The prompt repeats until the name has no whitespace and starts with one of
